@@ -52,7 +52,7 @@ public class MainMenuController : MonoBehaviour {
 
 
     public void DeleteFile(){
-
+        _SaveManager.DeleteSlot(SaveSlotInUse);
     }
 
 

@@ -21,10 +21,13 @@ public class pausemenuhandler : MonoBehaviour {
 	}
 	
 	public void musicswitch(){
-		
+		mymusicplayer.nomusic = !_SaveManager.LoadBoolOutside("nomusic");
+		_SaveManager.Save(mymusicplayer.nomusic, "nomusic", true);
+		mymusicplayer.me.upd();
 	}
 	
 	public void soundswitch(){
-		
+		AudioListener.pause = !_SaveManager.LoadBoolOutside("soundoff");
+		_SaveManager.Save(AudioListener.pause, "soundoff", true);
 	}
 }

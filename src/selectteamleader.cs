@@ -54,6 +54,7 @@ public void SelectLeader()
 {
 if(windowcloser.windowsopen == false)
 	{
+		viewteamleaderapplicants.whichteam = mynum;
 		employeewindowhandler.instance.ActivateWindow();
 		employeewindowhandler.instance.changepanel2(6);
 	}
