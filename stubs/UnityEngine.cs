@@ -193,7 +193,7 @@ namespace UnityEngine
 		public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
 	}
 
-	public enum SystemLanguage { English, French, German, Spanish, Japanese }
+	public enum SystemLanguage { English, German }
 
 	public static class Application
 	{
@@ -213,7 +213,7 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; internal set; }
 	}
 
-	public enum KeyCode { None, R, LeftShift, Escape, Space }
+	public enum KeyCode { None, R, LeftShift }
 
 	public static class Input
 	{
