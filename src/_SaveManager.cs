@@ -122,6 +122,13 @@ public static class _SaveManager {
 
 	public static void Save(GameSaleHandler handler){
 		SaveObject(handler, "GameSaleHandler");
+		// Each game's numbers also go to its own save, where LoadGSH reads them back from.
+		for(int i = 0; i < handler.gamesinprogess.Length; i++){
+			if(handler.gamesinprogess[i] >= 0) Save(handler.games[i], handler.gamesinprogess[i]);
+		}
+		for(int i = 0; i < handler.mmogamesinprogress.Length; i++){
+			if(handler.mmogamesinprogress[i] >= 0) Save(handler.mmogames[i], handler.mmogamesinprogress[i]);
+		}
 	}
 
 	/// <summary>
