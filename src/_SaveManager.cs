@@ -122,22 +122,13 @@ public static class _SaveManager {
 
 	public static void Save(GameSaleHandler handler){
 		SaveObject(handler, "GameSaleHandler");
-		// Each game's numbers also go to its own save, where LoadGSH reads them back from.
-		for(int i = 0; i < handler.gamesinprogess.Length; i++){
-			if(handler.gamesinprogess[i] >= 0) Save(handler.games[i], handler.gamesinprogess[i]);
-		}
-		for(int i = 0; i < handler.mmogamesinprogress.Length; i++){
-			if(handler.mmogamesinprogress[i] >= 0) Save(handler.mmogames[i], handler.mmogamesinprogress[i]);
-		}
 	}
 
 	/// <summary>
-	/// The saved handler with its games loaded from their own saves.
+	/// The saved handler: its slots, on-sale flags and each game's numbers and design.
 	/// </summary>
 	public static GameSaleHandler LoadGSH(){
-		GameSaleHandler handler = LoadObject<GameSaleHandler>("GameSaleHandler");
-		handler.upd();
-		return handler;
+		return LoadObject<GameSaleHandler>("GameSaleHandler");
 	}
 
 	public static _Main LoadMain(){
