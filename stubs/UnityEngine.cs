@@ -103,7 +103,7 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		internal GameObject go;
-		internal override bool alive => base.alive && (go == null || go.alive);
+		internal override bool alive => base.alive && ((object)go == null || go.alive);
 		public GameObject gameObject => go;
 		public Transform transform => go?.transform;
 		public T GetComponent<T>() => go.GetComponent<T>();
