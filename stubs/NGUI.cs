@@ -8,6 +8,8 @@ public class EventDelegate
 {
 	readonly Action action;
 	public EventDelegate(Action action) { this.action = action; }
+	// The clone's copy, as Instantiate remaps the target: a handler on a cloned component calls the clone.
+	internal EventDelegate Remap(Dictionary<object, object> map) => action.Target != null && map.TryGetValue(action.Target, out var t) ? new EventDelegate((Action)Delegate.CreateDelegate(typeof(Action), t, action.Method)) : this;
 	public static void Execute(List<EventDelegate> list) { foreach (var d in list.ToArray()) d.action(); }
 }
 

@@ -58,6 +58,7 @@ namespace UnityEngine
 		static object Remap(object v, Dictionary<object, object> map)
 		{
 			if (v != null && map.TryGetValue(v, out var m)) return m;
+			if (v is List<EventDelegate> l) return l.ConvertAll(d => d.Remap(map));
 			if (v is Array a && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
 			{
 				var b = (Array)a.Clone();
