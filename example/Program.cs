@@ -152,6 +152,7 @@ public class Studio {
 				current.Report();
 			}
 		}
+		Host.Quit();
 	}
 
 	static void Frame(ref string shown) {

@@ -18,7 +18,7 @@ namespace UnityEngine
 		internal static int generation;
 		internal static List<GameObject> objects = new List<GameObject>(), destroyqueue = new List<GameObject>();
 		internal static List<Timer> invokes = new List<Timer>();
-		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
 		/// <summary>A builder for each level index, run when that level is loaded.</summary>
 		public static Dictionary<int, Action> levels = new Dictionary<int, Action>();
@@ -84,7 +84,6 @@ namespace UnityEngine
 			if (pressed) { Input.held.Add(key); Input.down.Add(key); } else Input.held.Remove(key);
 		}
 
-		public static void Pause(bool paused) { foreach (var c in Live()) Call(c, "OnApplicationPause", paused); }
 		public static void Quit() { foreach (var c in Live()) Call(c, "OnApplicationQuit"); }
 
 		static IEnumerable<Behaviour> Live() => objects.ToArray().Where(o => o.alive && o.activeInHierarchy)
@@ -133,17 +132,17 @@ namespace UnityEngine
 			foreach (var t in go.transform.children) Bury(t.gameObject);
 		}
 
-		internal static void Call(Component c, string name, params object[] args)
+		internal static void Call(Component c, string name)
 		{
-			var key = (c.GetType(), name, args.Length);
+			var key = (c.GetType(), name);
 			if (!methods.TryGetValue(key, out var m))
 			{
 				for (var t = c.GetType(); t != null && m == null; t = t.BaseType)
 					m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-						.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+						.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == 0);
 				methods[key] = m;
 			}
-			try { m?.Invoke(c, args); }
+			try { m?.Invoke(c, null); }
 			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 		}
 	}
