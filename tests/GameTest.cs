@@ -15,6 +15,11 @@ public abstract class GameTest {
 
 	protected static _Main globs => _Main.vars();
 
+	protected static GameObject Go(Transform parent) { var go = new GameObject(); go.transform.parent = parent; return go; }
+	protected static T Add<T>(Transform parent) where T : Component, new() { var go = Go(parent); return go.GetComponent<T>() ?? go.AddComponent<T>(); }
+	/// <summary>An inactive root, so fields can be wired before Awake as a scene does.</summary>
+	protected static GameObject Root() { var root = new GameObject(); root.SetActive(false); return root; }
+
 	protected static Studio LoadStudio() {
 		Host.levels[1] = () => Studio.Build();
 		Application.LoadLevel(1);

@@ -3,16 +3,13 @@ using UnityEngine;
 using Xunit;
 
 public class ScreenTests : GameTest {
-	static GameObject Obj(Transform p) { var go = new GameObject("o"); go.transform.parent = p; return go; }
-	static T Add<T>(Transform p) where T : Component, new() { var go = Obj(p); return go.GetComponent<T>() ?? go.AddComponent<T>(); }
-	static GameObject Root() { var r = new GameObject("w"); r.SetActive(false); return r; }
 	// The last of n+1 new children of p.
-	static Transform Nth(Transform p, int n) { Transform t = null; for (int k = 0; k <= n; k++) t = Obj(p).transform; return t; }
-	static GameObject Labelled(Transform p) { var go = Obj(p); Add<UILabel>(go.transform); return go; }
+	static Transform Nth(Transform p, int n) { Transform t = null; for (int k = 0; k <= n; k++) t = Go(p).transform; return t; }
+	static GameObject Labelled(Transform p) { var go = Go(p); Add<UILabel>(go.transform); return go; }
 	static string Text(GameObject go, int child = 0) => go.transform.GetChild(child).gameObject.GetComponent<UILabel>().text;
 	static bool Enabled(GameObject go) => go.GetComponent<UIButton>().isEnabled;
 	static GameObject Button(Transform p, int num, Action a, bool label = false) {
-		var b = (label ? Labelled(p) : Obj(p)).AddComponent<UIButton>();
+		var b = (label ? Labelled(p) : Go(p)).AddComponent<UIButton>();
 		b.gameObject.AddComponent<mynumber>().num = num;
 		b.onClick.Add(new EventDelegate(a));
 		return b.gameObject;
@@ -127,7 +124,7 @@ public class ScreenTests : GameTest {
 		var cp = root.AddComponent<createprojectwindowhandler>();
 		cp.window = root;
 		cp.panels = new GameObject[12];
-		for (int i = 0; i < 12; i++) (cp.panels[i] = Obj(root.transform)).SetActive(i == 10);
+		for (int i = 0; i < 12; i++) (cp.panels[i] = Go(root.transform)).SetActive(i == 10);
 		var p = cp.panels[10].AddComponent<mmopanelmanager>();
 		p.mmobuttons = new[] { Button(p.transform, 0, p.mmochosen, true), Button(p.transform, 1, p.mmochosen, true) };
 		var d = cp.panels[11].AddComponent<mmodetailsmanager>();
@@ -219,7 +216,7 @@ public class ScreenTests : GameTest {
 		globs.monthsalary = 10;
 		GameObject root = Root();
 		var w = root.AddComponent<monthlystatementwindowhandler>();
-		GameObject window = Obj(root.transform);
+		GameObject window = Go(root.transform);
 		Transform view = Add<UIScrollView>(window.transform).transform;
 		var cols = new salescolumn[2];
 		for (int y = 0; y < 2; y++) {
@@ -256,7 +253,7 @@ public class ScreenTests : GameTest {
 		_SaveManager.Save(new newgamehandler { gamename = "Castle Run", reviews = new float[] { 7, 8, 6, 9 }, reviewtext = new[] { "Fun", "Solid", "Meh", "Superb" } }, 3);
 		GameObject root = Root();
 		var r = root.AddComponent<reviewscorewindowhandler>();
-		Obj(root.transform).SetActive(false);
+		Go(root.transform).SetActive(false);
 		r.Reviews = new GameObject[4];
 		for (int i = 0; i < 4; i++) { r.Reviews[i] = Labelled(root.transform); Add<UILabel>(r.Reviews[i].transform); }
 		r.header = Add<UILabel>(root.transform);

@@ -8,10 +8,7 @@ using static UnityEngine.Host;
 public class StudioTests : GameTest {
 	public StudioTests() { windowcloser.windowsopen = false; }
 
-	static GameObject Go(Transform p) { var g = new GameObject(); g.transform.parent = p; return g; }
-	static T Add<T>(Transform p) where T : Component, new() => Go(p).AddComponent<T>();
 	static GameObject Btn(Transform p, Action a) { var b = Add<UIButton>(p); if (a != null) b.onClick.Add(new EventDelegate(a)); return b.gameObject; }
-	static GameObject Root() { var r = new GameObject(); r.SetActive(false); return r; }
 	static Transform Deep(GameObject g) => Go(Go(g.transform).transform).transform;
 	static Transform Scroll(GameObject g) { var s = Go(g.transform); s.AddComponent<UIPanel>(); s.AddComponent<UIScrollView>(); return s.transform; }
 	static UIProgressBar[] Bars(Transform p) { var b = new UIProgressBar[4]; for (int i = 0; i < 4; i++) b[i] = Add<UIProgressBar>(p); return b; }
