@@ -145,5 +145,6 @@ public static class _SaveManager {
 	public static void DeleteSlot(int n){
 		File.Delete(SlotFile(n));
 		datafile = null;
+		_Main.instance = null;
 	}
 }

@@ -132,6 +132,7 @@ public class MenuTests : GameTest {
 		_SaveManager._save();
 		m.DeleteFile();
 		Assert.Null(_SaveManager.LoadMain());
+		Assert.Equal(100, globs.money);
 		MainMenuController.SaveSlotInUse = 0;
 		Assert.NotNull(_SaveManager.LoadMain());
 	}
