@@ -34,6 +34,10 @@ public class ScrollPanelManager : MonoBehaviour {
 				salesinfopane.me.cycle();
 				return;
 			}
+			if(turn == 4){
+				nextturn();
+				return;
+			}
 			turn = 0;
 		}
 		for(int i = 0; i < 4; i++){

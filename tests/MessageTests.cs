@@ -41,5 +41,15 @@ public class MessageTests : GameTest {
 		Assert.Equal(1, pane.bars[0].value);
 		Host.Run(9);
 		Assert.False(globs.busy);
+		// The game moves to slot 1 with slot 0 empty; after its first turn it must still get one each round.
+		GameSaleHandler.me.mmogamesinprogress[1] = 1;
+		GameSaleHandler.me.mmoonsale[1] = true;
+		GameSaleHandler.me.mmogamesinprogress[0] = -1;
+		GameSaleHandler.me.mmoonsale[0] = false;
+		GameSaleHandler.me.upd();
+		Host.Run(40);
+		pane.gamenumber = 0;
+		Host.Run(30);
+		Assert.Equal(1, pane.gamenumber);
 	}
 }
