@@ -303,7 +303,7 @@ public class HardwareHandler : MonoBehaviour
             CustomHardware h = new CustomHardware();
             h.name = name;
             h.teamnumber = selectedteam;
-            h.settings = settings;
+            h.settings = (int[])settings.Clone();
             for (int i = 0; i < settings.Length; i++)
             {
                 print(i + " | setting | " + settings[i]);

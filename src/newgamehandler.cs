@@ -76,6 +76,7 @@ public class newgamehandler : MonoBehaviour {
 
 	public static void platformchosen(int a){
 		me.platforms[me.selectingplatform] = a;
+		me.customplatform[me.selectingplatform] = false;
 		createprojectwindowhandler.me.changepanel2(1);
 	}
 

@@ -63,8 +63,8 @@ print(GameSaleHandler.me.mmogames[cyclethrough].weeklyexpenses.Length);
 for(int i = 0; i < bars.Length; i++)
 {
 
-bars[i].value = GameSaleHandler.me.mmogames[cyclethrough].weeklysales[i + lag]/value;
-expensebars[i].value = GameSaleHandler.me.mmogames[cyclethrough].weeklyexpenses[i + lag]/value;
+bars[i].value = value > 0 ? GameSaleHandler.me.mmogames[cyclethrough].weeklysales[i + lag]/value : 0;
+expensebars[i].value = value > 0 ? GameSaleHandler.me.mmogames[cyclethrough].weeklyexpenses[i + lag]/value : 0;
 }
 
 totalMoney.text = "$" + (GameSaleHandler.me.mmogames[cyclethrough].totalmoney - GameSaleHandler.me.mmogames[cyclethrough].totalexpenses).ToString("N2") + "K";

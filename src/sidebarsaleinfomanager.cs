@@ -47,7 +47,7 @@ if(GameSaleHandler.me.gamesinprogess[mygamenum] >= 0)
 	for(int i = 0; i < bars.Length; i++)
 	{
 	
-	bars[i].value = GameSaleHandler.me.games[mygamenum].weeklysales[i + lasteq]/value;
+	bars[i].value = value > 0 ? GameSaleHandler.me.games[mygamenum].weeklysales[i + lasteq]/value : 0;
 	}
 	
 	}

@@ -76,6 +76,10 @@ public class MenuTests : GameTest {
 		Assert.Equal(new[] { true, false, false }, g.customplatform);
 		Assert.Equal("Orb||Pulse Box", string.Join("|", slots.Select(s => s.name.text)));
 		Assert.Equal(new Texture[] { blank, blank, pics[1] }, slots.Select(s => s.consolepic.mainTexture));
+		card.customcon = false; card.mynum = 1;
+		Host.Click(pick);
+		Host.Step();
+		Assert.Equal("Pulse Box", slots[0].name.text);
 
 		var theme = Add<genrebutton>();
 		theme.mynumber = 3;

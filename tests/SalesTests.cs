@@ -108,6 +108,8 @@ public class SalesTests : GameTest {
 	public void SideBarsShowEachGameOnSaleAndSlideFromDay56() {
 		Studio studio = LoadStudio();
 		Studio.Release(0, "Castle Run", false);
+		sidesalemanager.me.oncepersecond();
+		Assert.Equal(0, studio.sides[0].bars[0].value);
 		Weeks(2);
 		Assert.True(studio.sides[0].gameObject.activeSelf);
 		Assert.False(studio.sides[1].gameObject.activeSelf);

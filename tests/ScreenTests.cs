@@ -74,6 +74,9 @@ public class ScreenTests : GameTest {
 		float[] curve = { 0.2f, 0.45f, 0.8f, 1, 0.9f, 0.8f, 0.6f, 0.4f, 0.3f, 0.15f };
 		for (int i = 0; i < 10; i++)
 			Assert.InRange(c.activeusersperyear[i], Mathf.CeilToInt(470 / 22.05f * curve[i]), Mathf.CeilToInt(470 / 11.05f * curve[i]));
+		window.SetActive(true);
+		Host.Click(h.rarrows[0]);
+		Assert.Equal(new[] { 54, 60, 66, 71 }, globs.hardware[0].settings);
 	}
 
 	[Fact]
