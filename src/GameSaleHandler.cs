@@ -304,16 +304,16 @@ public class GameSaleHandler : MonoBehaviour {
 						games[i].decayrate = games[i].decayrate * 0.925f;
 					}
 
-					float upkeep = 1.0f;
+					float popularitylift = 1.0f;
 
 					// Popularity drains once per game per day while it gives a 2–5% lift.
 					if(globs.popularity > 0.0f){
 						globs.popularity = Mathf.Max(0 , globs.popularity - Random.Range(0.004f, 0.032f));
-						upkeep = 1 + Random.Range(0.02f, 0.05f);
+						popularitylift = 1 + Random.Range(0.02f, 0.05f);
 					}
 
 					if(globs.weeks % 336 > 322){
-						games[i].prevrev = games[i].prevrev * 1.006f * upkeep;
+						games[i].prevrev = games[i].prevrev * 1.006f * popularitylift;
 						games[i].weeklysales[(Mathf.FloorToInt((games[i].daynum / 7)))] += games[i].prevrev;
 					}else{
 						int lostmoneydayrate = 6;
@@ -325,7 +325,7 @@ public class GameSaleHandler : MonoBehaviour {
 						// Revenue decays on 60% of days in normal mode and on every day in hard
 						// mode.
 						if(Random.Range(0,10) < lostmoneydayrate){
-							games[i].prevrev = (games[i].prevrev * upkeep) * games[i].decayrate * (0.99f + -Random.Range(0.000024f, 0.00556f));
+							games[i].prevrev = (games[i].prevrev * popularitylift) * games[i].decayrate * (0.99f + -Random.Range(0.000024f, 0.00556f));
 						}else{
 							games[i].prevrev = games[i].prevrev;
 						}

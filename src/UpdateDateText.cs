@@ -42,18 +42,18 @@ public class UpdateDateText : MonoBehaviour {
 
 
 	public void upd(){
-		int whatdate;
-		int whatmon;
+		int year;
+		int month;
 		
 		// A month is 28 weeks and a year 336. Example: weeks 350 gives day 15, month 1, year 1971.
-		int realdate = (int)(globs.weeks%28)+1;
-		whatdate = Mathf.FloorToInt(globs.weeks/336f)+1970;
-		whatmon = Mathf.FloorToInt(globs.weeks/28f)%12+1;
+		int day = (int)(globs.weeks%28)+1;
+		year = Mathf.FloorToInt(globs.weeks/336f)+1970;
+		month = Mathf.FloorToInt(globs.weeks/28f)%12+1;
 
 		if(amdate){
-			GetComponent<UILabel>().text = whatmon+"/"+realdate+"/"+whatdate;
+			GetComponent<UILabel>().text = month+"/"+day+"/"+year;
 		}else{
-			GetComponent<UILabel>().text = realdate+"/"+whatmon+"/"+whatdate;
+			GetComponent<UILabel>().text = day+"/"+month+"/"+year;
 		}
 	}
 

@@ -72,12 +72,12 @@ sliders[2].transform.GetChild(2).GetChild(1).GetChild(0).gameObject.GetComponent
 
 
 
-// The calendar uses 28-day months and 336-day years, starting in 1970. "day" holds the month.
+// The calendar uses 28-day months and 336-day years, starting in 1970.
 // Example: releaseday 400 gives day of month 9, month 3, year 1971.
-int day, year;
+int month, year;
 int dayofmonth = (releaseday%28) + 1;
 year = Mathf.FloorToInt(releaseday/336)+1970;
-day = (Mathf.FloorToInt(releaseday/28)%12) + 1;
+month = (Mathf.FloorToInt(releaseday/28)%12) + 1;
 
 // Slot 0 is always shown. A negative value in slot 1 or 2 means that slot is unused.
 int platforms = 1;
@@ -171,11 +171,11 @@ if(dayofmonth == 0)
 if(load.released)
 	if(Application.systemLanguage == SystemLanguage.English)
 	{
-	textobj[2].text = day.ToString() + "/" + dayofmonth.ToString() + "/" + year.ToString();
+	textobj[2].text = month.ToString() + "/" + dayofmonth.ToString() + "/" + year.ToString();
 	}
 	else
 	{
-	textobj[2].text = dayofmonth.ToString() + "/" + day.ToString() + "/" + year.ToString();
+	textobj[2].text = dayofmonth.ToString() + "/" + month.ToString() + "/" + year.ToString();
 	}
 else
 	textobj[2].text = string.Empty;
