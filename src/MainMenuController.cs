@@ -32,7 +32,7 @@ public class MainMenuController : MonoBehaviour {
 	}
 
 
-    public static void gotopage(int a){
+    public static void gotopage(int page){
 
         for(int x = 0; x<staticpanels.Length; x++){
             if(staticpanels[x].GetComponent<UIPanel>().alpha>0)
@@ -43,9 +43,9 @@ public class MainMenuController : MonoBehaviour {
 			}
         }
 
-		TweenAlpha.Begin (staticpanels[a],1,1);
+		TweenAlpha.Begin (staticpanels[page],1,1);
         // Needs an offset entry for every panel index.
-        iTween.MoveTo(mainpanelstatic, iTween.Hash("position", offset[a], "time", (float)1, "islocal", true));
+        iTween.MoveTo(mainpanelstatic, iTween.Hash("position", offset[page], "time", 1f, "islocal", true));
 
 
     }

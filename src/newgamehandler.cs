@@ -74,14 +74,14 @@ public class newgamehandler : MonoBehaviour {
 		me = new newgamehandler();
 	}
 
-	public static void platformchosen(int a){
-		me.platforms[me.selectingplatform] = a;
+	public static void platformchosen(int platform){
+		me.platforms[me.selectingplatform] = platform;
 		me.customplatform[me.selectingplatform] = false;
 		createprojectwindowhandler.me.changepanel2(1);
 	}
 
-	public static void customplatformchosen(int a){
-		me.platforms[me.selectingplatform] = a;
+	public static void customplatformchosen(int platform){
+		me.platforms[me.selectingplatform] = platform;
 		// Flags the slot so platformbuttonhandler loads saved custom hardware instead of using the
 		// console table.
 		me.customplatform[me.selectingplatform] = true;
