@@ -33,7 +33,7 @@ public class platformabouttemplate : MonoBehaviour {
 		// matching name.
 		for(int i = 0; i < 40; i++){
 			if(staticglobs.consolecsv[mynum,1] == pics[i].name){
-				thepic.mainTexture = (Texture)pics[i];
+				thepic.mainTexture = pics[i];
 				i = 1000;
 			}
 		}

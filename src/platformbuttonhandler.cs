@@ -16,14 +16,14 @@ public class platformbuttonhandler : MonoBehaviour {
 	void Update () {
 		int currentplatform = newgamehandler.me.platforms[mynum];
 		if(currentplatform == -1){
-			consolepic.mainTexture = (Texture)nullpic;
+			consolepic.mainTexture = nullpic;
 			name.text = string.Empty;
 		}else{
 			if(!newgamehandler.me.customplatform[mynum]){
 				name.text = staticglobs.consolecsv[newgamehandler.me.platforms[mynum],0];
 				for(int i = 0; i < 40; i++){
 					if(staticglobs.consolecsv[newgamehandler.me.platforms[mynum],1] == pics[i].name){
-						consolepic.mainTexture = (Texture)pics[i];
+						consolepic.mainTexture = pics[i];
 						i = 1000;
 					}
 				}
@@ -31,7 +31,7 @@ public class platformbuttonhandler : MonoBehaviour {
 				// Custom hardware shows only its saved name with the empty picture.
 				CustomHardware newc = _SaveManager.LoadHardware(newgamehandler.me.platforms[mynum]);
 				name.text = newc.name;
-				consolepic.mainTexture = (Texture)nullpic;
+				consolepic.mainTexture = nullpic;
 			}
 		}
 	}

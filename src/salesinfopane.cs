@@ -47,7 +47,6 @@ if(GameSaleHandler.me.mmoonsale[cyclethrough] == true)
 {
 float value = 0;
 int lag = 0;
-lag = 0;
 
 for(int i = 0; i < bars.Length; i++)
 {
