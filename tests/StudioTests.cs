@@ -4,7 +4,7 @@ using Xunit;
 using static Xunit.Assert;
 using static UnityEngine.Host;
 
-// Jobs 16-22: move, promote, shares, research, staff list, training, leaders.
+// Moving, promoting, selling shares, research, the staff list, training and team leaders.
 public class StudioTests : GameTest {
 	public StudioTests() { windowcloser.windowsopen = false; }
 
